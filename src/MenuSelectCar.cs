@@ -162,6 +162,7 @@ public class MenuSelectCar : MonoBehaviour {
 		SportPageCar3.gameObject.SetActive(false);
 		SportPageCar4.gameObject.SetActive(false);
 		SportPageCar5.gameObject.SetActive(false);
+		SportPageCar6.gameObject.SetActive(false);
 		SportPages.gameObject.SetActive(false);
 		SellecrCarPage.gameObject.SetActive(true);
 
