@@ -15,16 +15,17 @@ public static class Program {
 		Console.WriteLine(scene.State());
 		string line;
 		while(!Application.quitRequested && (line = Console.ReadLine()) != null) {
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			string command = line.Trim();
+			string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			float value;
 			if(words.Length == 2 && words[0] == "slider" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value)) {
 				scene.Volume.Value.value = value;
 			}
-			else if(scene.Buttons.ContainsKey(line.Trim())) {
-				scene.Buttons[line.Trim()].onClick.Invoke();
+			else if(scene.Buttons.ContainsKey(command)) {
+				scene.Buttons[command].onClick.Invoke();
 			}
 			else {
-				Console.WriteLine("no button named \"" + line.Trim() + "\"");
+				Console.WriteLine("no button named \"" + command + "\"");
 				continue;
 			}
 			scene.Play(2);
