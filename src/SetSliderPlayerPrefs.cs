@@ -24,14 +24,14 @@ public class SetSliderPlayerPrefs : MonoBehaviour {
 	void Start () 
 	{
 		// The "ridercheck" flag tells a first run, which gets value1, from later runs, which
-		// restore the saved float.
+		// restore the saved float, or value1 where this NumberObject has none saved yet.
 		check = PlayerPrefs.GetInt(NameObject + "ridercheck");
 		if(check == 0) {
 			PlayerPrefs.SetInt(NameObject + "ridercheck",1);
 			Value.value = value1;
 		}
 		else {
-			Value.value = PlayerPrefs.GetFloat(NameObject + NumberObject);
+			Value.value = PlayerPrefs.GetFloat(NameObject + NumberObject,value1);
 		}
 	}
 	
