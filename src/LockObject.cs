@@ -54,7 +54,7 @@ public class LockObject : MonoBehaviour {
 
 		// Key example: NameObject "Ring" and NumberObject 2 read "Ring2Lock"; 0 or missing means
 		// locked, 1 means bought.
-		int a = PlayerPrefs.GetInt(NameObject + NumberObject + "Lock");
+		int bought = PlayerPrefs.GetInt(NameObject + NumberObject + "Lock");
 	
 		// en and ds end up as the array lengths, since enab and disab are still 0 during these
 		// counts.
@@ -71,7 +71,7 @@ public class LockObject : MonoBehaviour {
 
 
 
-		if(a == 0) {
+		if(bought == 0) {
 			print(en);
 			// Runs i from 0 to en, skipping i == en, so every index below the array length is
 			// visited once.
@@ -85,7 +85,7 @@ public class LockObject : MonoBehaviour {
 			}
 			print(ds);
 		}
-		if(a == 1) {
+		if(bought == 1) {
 			print(en);
 			for(int i = 0;i <= en;i++) {
 				if(en == i) {
@@ -124,17 +124,17 @@ public class LockObject : MonoBehaviour {
 
 			PlayerPrefs.SetString("PagesLocks",NameObject + NumberObject + "Locks");
 			Panel.gameObject.SetActive(true);
-			int f = 0;
-			int g = 0;
+			int disabled = 0;
+			int disablesCount = 0;
 			foreach(GameObject go in Disables) {
-				if(f == 0) {
-					g++;
+				if(disabled == 0) {
+					disablesCount++;
 				}
 			}
 			print(ds);
-			for(int i = 0;i <= g;i++) {
-				if(g == i) {
-					f = 1;
+			for(int i = 0;i <= disablesCount;i++) {
+				if(disablesCount == i) {
+					disabled = 1;
 					continue;
 				}
 				print("disable "+i);
