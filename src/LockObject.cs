@@ -154,8 +154,7 @@ public class LockObject : MonoBehaviour {
 				PlayerPrefs.SetInt(NameObject,NumberObject);
 				PlayerPrefs.SetInt("buyobjects",1);
 				// Example: Score 5000 and ScoreForBuy 1200 leave 3800.
-				int score = Score - ScoreForBuy;
-				PlayerPrefs.SetInt("Score",score);
+				PlayerPrefs.SetInt("Score",Score - ScoreForBuy);
 
 				PlayerPrefs.SetInt(NameObject + NumberObject + "Lock",1);
 
@@ -192,8 +191,7 @@ public class LockObject : MonoBehaviour {
 				Panel.gameObject.SetActive(false);
 				PlayerPrefs.SetInt(NameObject,NumberObject);
 				PlayerPrefs.SetInt("buyobjects",1);
-				int mons = Money - MoneyForBuy;
-				PlayerPrefs.SetInt("Money",mons);
+				PlayerPrefs.SetInt("Money",Money - MoneyForBuy);
 
 				PlayerPrefs.SetInt(NameObject + NumberObject + "Lock",1);
 
