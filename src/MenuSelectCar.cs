@@ -68,15 +68,15 @@ public class MenuSelectCar : MonoBehaviour {
 	GameObject CarSellected;
 	public Image Selectimage;
 	public GameObject ObjectAnimator;
-	int sele;
-	float acolor;
+	int fadeIn;
+	float alpha;
 
 	[Space(10)]
 	[Header("Chaneg Objects:")]
 	[Space(5)]
 	public float TimeChange = 0.5f;
 
-	float change;
+	float fadeStep;
 	/// <summary>
 	/// Shows the car matching NumberCarSelect; any value outside 1 to 6 is reset to 1 and the
 	/// method runs again.
@@ -224,13 +224,13 @@ public class MenuSelectCar : MonoBehaviour {
 		});
 		NextCar.onClick.AddListener(() => {
 			ObjectAnimator.gameObject.SetActive(true);
-			sele = 1;
+			fadeIn = 1;
 			// The car swaps after TimeChange seconds, while the overlay fades in.
 			Invoke("NextCars",(TimeChange));
 		});
 		BackCar.onClick.AddListener(() => {
 			ObjectAnimator.gameObject.SetActive(true);
-			sele = 1;
+			fadeIn = 1;
 			Invoke("BackCars",(TimeChange));
 		});
 		BackMenuSellectCar.onClick.AddListener(() => {
@@ -270,18 +270,18 @@ public class MenuSelectCar : MonoBehaviour {
 	{
 		// Fade step per frame: a TimeChange of 0.5 changes alpha by 0.05, so about 20 frames take
 		// it from 0 to 1.
-		change = TimeChange / 10;
-		if(sele == 0) {
+		fadeStep = TimeChange / 10;
+		if(fadeIn == 0) {
 			// Alpha can overshoot by one step below 0 or above 1 before the checks stop it.
-			if(acolor >= 0) {
-				acolor = acolor - change;
-				Selectimage.color = new Color(0,0,0,acolor);
+			if(alpha >= 0) {
+				alpha = alpha - fadeStep;
+				Selectimage.color = new Color(0,0,0,alpha);
 			}
 		}
-		else if(sele == 1) {
-			if(acolor <= 1f) {
-				acolor = acolor + change;
-				Selectimage.color = new Color(0,0,0,acolor);
+		else if(fadeIn == 1) {
+			if(alpha <= 1f) {
+				alpha = alpha + fadeStep;
+				Selectimage.color = new Color(0,0,0,alpha);
 			}
 		}
 			
@@ -327,7 +327,7 @@ public class MenuSelectCar : MonoBehaviour {
 	/// </summary>
 	void sele1()
 	{
-		sele = 0;
+		fadeIn = 0;
 		Invoke("falseanimobject",(TimeChange));
 	}
 	void falseanimobject()
